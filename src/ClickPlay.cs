@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ClickPlay : MonoBehaviour {
+	// anima botão play
+
+	public float tempoParaVoltarBt;
+
+	public GameObject meuBotao;
+
+
+	public void Press () {
+		meuBotao.SetActive (false);
+		Invoke("desabilitaBotao", tempoParaVoltarBt);
+	}
+
+	void desabilitaBotao () {
+		meuBotao.SetActive (true);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MostraAd : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		Ads.instance.mostraAds();
+	}
+	
+}

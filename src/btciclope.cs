@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class btciclope : MonoBehaviour {
+
+	private Animator meuAnimator;
+	public GameObject animacao;
+	
+	void Start () {
+
+		meuAnimator = animacao.GetComponent<Animator>();
+
+	}
+
+	public void shoot (GameObject pretinn) {
+
+		ciclopscript myNotes = pretinn.GetComponent<ciclopscript>();
+
+		if(myNotes.isright){
+			meuAnimator.SetTrigger("dispara");
+			Invoke("gosuccess", 1);
+		}else{
+			GameQuizManager.instance.GoFail();
+		}
+	}
+
+	void gosuccess () {
+		GameQuizManager.instance.GoSuccess ();
+	}
+
+
+
+	
+
+}
