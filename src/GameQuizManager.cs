@@ -97,13 +97,13 @@ public class GameQuizManager : MonoBehaviour {
 			details.Add("Time", Time.fixedTime-hardTimer);
 			details.Add("Questions passed", questionsPassed);
 			details.Add("Question failed", int.Parse(questionBoard.transform.GetChild(questionIndex).name.Split(' ')[1]));
-			details.Add("Fail number", instance.failNumber+1);
+			details.Add("Fail number", instance.failNumber);
 			UnityEngine.Analytics.Analytics.CustomEvent("Crazy Mode Fail", details);
 			
 		}else{
 			var details = new Dictionary<string, object>();
 			details.Add("Question failed", int.Parse(questionBoard.transform.GetChild(questionIndex).name.Split(' ')[1]));
-			details.Add("Fail number", instance.failNumber+1);
+			details.Add("Fail number", instance.failNumber);
 			UnityEngine.Analytics.Analytics.CustomEvent("Fail", details);
 		}
 		
