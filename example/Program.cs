@@ -88,6 +88,7 @@ static class Program {
 		Console.WriteLine("== ad closed: ad " + string.Join(", ", InterstitialAd.Log));
 
 		fail.recomecarButton.GetComponent<ChangeSceneOutSide>().changeScene("Quiz");
+		// The reloaded scene's manager destroys itself with its board: play goes on with the first one, kept by DontDestroyOnLoad.
 		LoadQuiz();
 		Print("restart");
 

@@ -16,7 +16,7 @@ public class InterativaCliqueEmOrdem : MonoBehaviour {
 
 		if (contagem == ordem && contagem<numItens) {
 
-		}else if(contagem == numItens){
+		}else if(contagem == numItens && contagem == ordem){
 
 			if(PlayerPrefs.GetInt(gameObject.name) < 1 && !GameQuizManager.hardMode){
 				var details = new Dictionary<string,object>();

@@ -3,6 +3,7 @@ using UnityEngine;
 
 public class InterativaLaminas : MonoBehaviour {
 	static int contador = 0;
+	static bool falhou = false;
 	
 	public float tempoParaFail;
 	
@@ -12,10 +13,12 @@ public class InterativaLaminas : MonoBehaviour {
 	void Start () {
 		Invoke("waitToDie", tempoParaFail);
 		contador = 0;
+		falhou = false;
 	}
 	
 	void waitToDie () {
-		if(killOrDont){
+		if(killOrDont && !falhou){
+			falhou = true;
 			contador = 0;
 			
 			var details = new Dictionary<string, object>();

@@ -18,9 +18,9 @@ public class PegadinhaComTutorial : MonoBehaviour {
 		UnityEngine.Analytics.Analytics.CustomEvent(gameObject.name + " Fail", details);
 
 		
-		if(contadorDeErros < 4 && !GameQuizManager.hardMode){
+		if(contadorDeErros < 4 || GameQuizManager.hardMode){
 			GameQuizManager.instance.GoFail();		
-		}else if(contadorDeErros == 4){
+		}else if(contadorDeErros >= 4){
 			mostraTutorial(tutorial);
 		}
 	}

@@ -49,6 +49,8 @@ public class PuzzleTests : SceneTest {
 		puzzle.confereOrdem(2);
 		Assert.Equal(1, Fails());
 		Assert.Equal("InterativaCliqueEmOrdem Fail", Analytics.events[1].name);
+		foreach (var ordem in new[] { 1, 2, 1 }) puzzle.confereOrdem(ordem);
+		Assert.Equal(2, Fails());
 	}
 
 	[Fact]
@@ -87,7 +89,7 @@ public class PuzzleTests : SceneTest {
 	}
 
 	[Fact]
-	public void BladesPassWhenAllTappedAndFailWhenOneIsLeft() {
+	public void BladesPassWhenAllTappedAndFailOnceWhenSomeAreLeft() {
 		Quiz(2);
 		var blades = Make("Laminas", Make("Grupo", Panel(0)));
 		for (int i = 0; i < 9; i++) Add<InterativaLaminas>(blades).tempoParaFail = 5;
@@ -96,7 +98,7 @@ public class PuzzleTests : SceneTest {
 		Assert.Equal("1/50", Passed());
 		Engine.Run(Engine.frameTime);
 		Assert.Equal(4, blades.transform.childCount);
-		for (int i = 0; i < 3; i++) blades.transform.GetChild(i).gameObject.SendMessage("OnMouseDown");
+		for (int i = 0; i < 2; i++) blades.transform.GetChild(i).gameObject.SendMessage("OnMouseDown");
 		Engine.Run(5);
 		Assert.Equal(1, Fails());
 		Assert.Equal("Pergunta 1 Fail", Analytics.events[1].name);
@@ -180,6 +182,14 @@ public class PuzzleTests : SceneTest {
 		pegadinha.GoFaileTutorial(1);
 		Assert.Equal(4, Fails());
 		Assert.Equal(1, Analytics.events[^2].data["Tutorial error count"]);
+		pegadinha.tutorial.SetActive(false);
+		GameQuizManager.hardMode = true;
+		for (int option = 1; option <= 4; option++) pegadinha.GoFaileTutorial(option);
+		Assert.Equal(8, Fails());
+		Assert.False(pegadinha.tutorial.activeSelf);
+		GameQuizManager.hardMode = false;
+		pegadinha.GoFaileTutorial(1);
+		Assert.True(pegadinha.tutorial.activeSelf);
 	}
 
 	[Fact]
