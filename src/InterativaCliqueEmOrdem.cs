@@ -32,11 +32,11 @@ public class InterativaCliqueEmOrdem : MonoBehaviour {
 
 		} else {
 
-			var details000 = new Dictionary<string, object>();
-			details000.Add("Option selected", ordem);
-			details000.Add("Option order", contagem);
-			details000.Add("Fail number", GameQuizManager.instance.failNumber+1);
-			UnityEngine.Analytics.Analytics.CustomEvent(gameObject.name+" Fail", details000);
+			var details = new Dictionary<string, object>();
+			details.Add("Option selected", ordem);
+			details.Add("Option order", contagem);
+			details.Add("Fail number", GameQuizManager.instance.failNumber+1);
+			UnityEngine.Analytics.Analytics.CustomEvent(gameObject.name+" Fail", details);
 
 			contagem = 0;
 			GameQuizManager.instance.GoFail ();

@@ -42,12 +42,12 @@ public class InterativaDragRelacione : MonoBehaviour {
 
 		} else {
 
-			var details000 = new Dictionary<string, object>();
+			var details = new Dictionary<string, object>();
 
-			details000.Add("Dragged", itselfname);
-			details000.Add("Into", col.GetComponent<BoxCollider2D>().name);
-			details000.Add("Fail number", GameQuizManager.instance.failNumber+1);
-			UnityEngine.Analytics.Analytics.CustomEvent(transform.parent.parent.name+" Fail", details000);
+			details.Add("Dragged", itselfname);
+			details.Add("Into", col.GetComponent<BoxCollider2D>().name);
+			details.Add("Fail number", GameQuizManager.instance.failNumber+1);
+			UnityEngine.Analytics.Analytics.CustomEvent(transform.parent.parent.name+" Fail", details);
 
 			GameQuizManager.instance.GoFail ();
 			contadorDeAcertos =0;
