@@ -10,10 +10,10 @@ public class ClickPlay : MonoBehaviour {
 
 	public void Press () {
 		meuBotao.SetActive (false);
-		Invoke("desabilitaBotao", tempoParaVoltarBt);
+		Invoke("habilitaBotao", tempoParaVoltarBt);
 	}
 
-	void desabilitaBotao () {
+	void habilitaBotao () {
 		meuBotao.SetActive (true);
 	}
 }
