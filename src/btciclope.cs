@@ -11,11 +11,11 @@ public class btciclope : MonoBehaviour {
 
 	}
 
-	public void shoot (GameObject pretinn) {
+	public void shoot (GameObject ciclope) {
 
-		ciclopscript myNotes = pretinn.GetComponent<ciclopscript>();
+		ciclopscript ciclopeScript = ciclope.GetComponent<ciclopscript>();
 
-		if(myNotes.isright){
+		if(ciclopeScript.isright){
 			meuAnimator.SetTrigger("dispara");
 			Invoke("gosuccess", 1);
 		}else{
