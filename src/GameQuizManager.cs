@@ -139,16 +139,16 @@ public class GameQuizManager : MonoBehaviour {
 		HideQuestion();
 		questionIndex++;
 		if(questionIndex < questionBoard.transform.childCount){
-			Transform atualBoard = questionBoard.transform.GetChild(questionIndex);
-			atualBoard.gameObject.SetActive(true);
-			if(hardMode && atualBoard.FindChild("bt4") != null){
+			Transform currentQuestion = questionBoard.transform.GetChild(questionIndex);
+			currentQuestion.gameObject.SetActive(true);
+			if(hardMode && currentQuestion.FindChild("bt4") != null){
 				
-				var actualPositions = new System.Collections.Generic.List<Vector3>();
+				var actualPositions = new List<Vector3>();
 				
-				actualPositions.Add(atualBoard.FindChild("bt1").position);
-				actualPositions.Add(atualBoard.FindChild("bt2").position);
-				actualPositions.Add(atualBoard.FindChild("bt3").position);
-				actualPositions.Add(atualBoard.FindChild("bt4").position);
+				actualPositions.Add(currentQuestion.FindChild("bt1").position);
+				actualPositions.Add(currentQuestion.FindChild("bt2").position);
+				actualPositions.Add(currentQuestion.FindChild("bt3").position);
+				actualPositions.Add(currentQuestion.FindChild("bt4").position);
 				
 				int[] swapOptions = new int[4];
 				
@@ -158,7 +158,7 @@ public class GameQuizManager : MonoBehaviour {
 				
 				swapOptions = shuffle(swapOptions);
 				for(int i=0; i<4;i++){
-					atualBoard.FindChild("bt"+(i+1)).position = actualPositions[swapOptions[i]];
+					currentQuestion.FindChild("bt"+(i+1)).position = actualPositions[swapOptions[i]];
 				}
 				
 			}
