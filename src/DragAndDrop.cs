@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class DragAndDrop : MonoBehaviour {
 
-    public DragAndDrop()
-    {
-        
-    }
-
 	public void OnDrag()
 	{
 		gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(
